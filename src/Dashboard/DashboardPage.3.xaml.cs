@@ -8,7 +8,18 @@ namespace MoneyFox.Views.Dashboard
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DashboardPage : ContentPage
     {
-        public DashboardPage() => InitializeComponent();
+        private CollectionView AccountCollectionView;
+
+        public DashboardPage()
+        {
+            InitializeComponent();
+            BindingContext = ViewModelLocator.DashboardViewModel;
+        }
+
+        /// <summary>
+        /// Reloads the figures each time the dashboard comes on top again.
+        /// </summary>
+        protected override void OnAppearing() => ((DashboardViewModel)BindingContext).Load();
 
         private void OpenSettingsClick(object sender, System.EventArgs e) { }
 

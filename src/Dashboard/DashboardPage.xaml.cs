@@ -135,7 +135,7 @@ namespace MoneyFox.Views.Dashboard
                 StyleId = "AccountCollectionView",
                 EmptyView = Strings.NoAccountsMessage,
                 ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Horizontal),
-                ItemTemplate = new DataTemplate(CreateAccountTemplate)
+                ItemTemplate = (DataTemplate)LoadDataTemplate()
             };
             AccountCollectionView.SetBinding(ItemsView.ItemsSourceProperty, "Accounts");
             accountsStack.Children.Add(AccountCollectionView);
