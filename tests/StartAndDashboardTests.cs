@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using MoneyFox.Application.Data;
+using MoneyFox.ViewModels.Dashboard;
 using MoneyFox.Views.About;
 using MoneyFox.Views.Dashboard;
 using Xamarin.Forms;
@@ -51,6 +52,11 @@ namespace Tests
                 "button Go to accounts", "label Income and expenses", "label + " + Money(40), "label - " + Money(15)
             };
             Assert.Equal(expected, app.Lines.Skip(3).Take(expected.Length));
+
+            var budgetStack = (StackLayout)((Grid)((ScrollView)((ContentPage)app.Host.TopPage).Content).Content).Children.Single(c => Grid.GetRow(c) == 5);
+            var budgetEntries = (StackLayout)((ContentView)budgetStack.Children[1]).Content;
+            BindableLayout.SetItemsSource(budgetEntries, new[] { new DashboardBudgetEntryViewModel { BudgetName = "Food", Progress = 0.5 } });
+            Assert.Equal("Food", ((Label)((StackLayout)budgetEntries.Children.Single()).Children[0]).Text);
         }
 
         [Fact]

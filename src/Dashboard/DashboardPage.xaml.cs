@@ -254,7 +254,7 @@ namespace MoneyFox.Views.Dashboard
 
             var budgetEntriesStack = new StackLayout();
             budgetEntriesStack.SetBinding(BindableLayout.ItemsSourceProperty, "BudgetEntries");
-            BindableLayout.SetItemTemplate(budgetEntriesStack, new DataTemplate(CreateBudgetEntryTemplate));
+            BindableLayout.SetItemTemplate(budgetEntriesStack, CreateBudgetEntryTemplate());
             budgetCard.Content = budgetEntriesStack;
             budgetStack.Children.Add(budgetCard);
 
