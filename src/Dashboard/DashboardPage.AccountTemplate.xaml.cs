@@ -9,11 +9,11 @@ namespace MoneyFox.Views.Dashboard
     /// </summary>
     public partial class DashboardPage : ContentPage
     {
-        private object LoadDataTemplate()
+        private DataTemplate CreateAccountTemplate()
         {
             // The factory runs once per card, so every card gets its own recognizer, labels and
             // layout; sharing one view instance across items would not work.
-            var dataTemplate = new DataTemplate(() =>
+            return new DataTemplate(() =>
             {
                 var tapGestureRecognizer = new TapGestureRecognizer();
                 // Each card's binding context is its account item, so the command is resolved
@@ -106,7 +106,7 @@ namespace MoneyFox.Views.Dashboard
                 // The outer grid carries the tap recognizer and the padding, so taps anywhere
                 // within the fixed 180-wide cell, including the spacing around the card, open the
                 // account.
-                Grid mainLayout = new Grid
+                return new Grid
                 {
                     GestureRecognizers =
                     {
@@ -121,11 +121,7 @@ namespace MoneyFox.Views.Dashboard
                         pancakeView
                     }
                 };
-
-                return mainLayout;
             });
-
-            return dataTemplate;
         }
 
         /// <summary>

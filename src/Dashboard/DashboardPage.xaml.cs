@@ -5,7 +5,6 @@ using Xamarin.Forms.PancakeView;
 
 namespace MoneyFox.Views.Dashboard
 {
-    #pragma warning disable AvoidNullOrEmptyStringToMicrosoftAnalyticsTrackEvent // AvoidNullOrEmptyStringToMicrosoftAnalyticsTrackEven
     public partial class DashboardPage : ContentPage
     {
         private void InitializeComponent()
@@ -135,7 +134,7 @@ namespace MoneyFox.Views.Dashboard
                 StyleId = "AccountCollectionView",
                 EmptyView = Strings.NoAccountsMessage,
                 ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Horizontal),
-                ItemTemplate = (DataTemplate)LoadDataTemplate()
+                ItemTemplate = CreateAccountTemplate()
             };
             AccountCollectionView.SetBinding(ItemsView.ItemsSourceProperty, "Accounts");
             accountsStack.Children.Add(AccountCollectionView);
@@ -271,11 +270,10 @@ namespace MoneyFox.Views.Dashboard
 
             contentGrid.Children.Add(budgetStack);
 
-            var scrollView = new ScrollView
+            Content = new ScrollView
             {
                 Content = contentGrid
             };
-            Content = scrollView;
         }
 
         private void SetThemedBackground(VisualElement element, string lightKey, string darkKey)
