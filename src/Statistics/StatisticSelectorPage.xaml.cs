@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using MoneyFox.ViewModels.Statistic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
